@@ -1,0 +1,103 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using Tweetinvi;
+using Tweetinvi.Core.Events.EventArguments;
+using Tweetinvi.Core.Interfaces;
+
+namespace TweetBoard.Views
+{
+    /// <summary>
+    /// Interaction logic for SmallTweetWindow.xaml
+    /// </summary>
+    public partial class SmallTweetWindow : Window
+    {
+        ILoggedUser _currentlyLoggedUser;
+        public SmallTweetWindow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the newest home timeline post at once; an empty timeline makes the index fail
+        /// here.
+        /// </summary>
+        public SmallTweetWindow(ILoggedUser _currentlyLoggedUser)
+        {
+            InitializeComponent();
+            this._currentlyLoggedUser = _currentlyLoggedUser;
+            var _tweets = _currentlyLoggedUser.GetHomeTimeline(40).ToList();
+            txt_User.Text = "@" + _tweets[0].Creator.Name;
+            txt_TweetText.Text = _tweets[0].Text;
+            txt_TweetUser.Text = _tweets[0].CreatedAt.ToString();
+            // Runs a separate user stream from the main control, so this window updates even while
+            // the main window is hidden.
+            var bw = new System.ComponentModel.BackgroundWorker();
+            bw.DoWork += new System.ComponentModel.DoWorkEventHandler(_bw_DoWork);
+            bw.RunWorkerAsync();
+            
+        }
+
+        /// <summary>
+        /// Finds the main window by its title; this window is hidden, not closed, so it can be
+        /// shown again.
+        /// </summary>
+        private void Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            foreach (var window in Application.Current.Windows)
+            {
+                if ((window as Window).Title == "StartWindow")
+                {
+                    (window as Window).Visibility = System.Windows.Visibility.Visible;
+                    this.Hide();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Closing from the floating window ends the whole application, not just this window.
+        /// </summary>
+        private void Image_MouseLeftButtonUp_1(object sender, MouseButtonEventArgs e)
+        {
+            System.Windows.Application.Current.Shutdown();
+        }
+
+        void _bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            var sampleStream = Stream.CreateUserStream();
+            sampleStream.TweetCreatedByFriend += sampleStream_TweetReceived;
+            sampleStream.StartStream();
+        }
+
+        /// <summary>
+        /// The stream callback comes off the UI thread, so the text updates go through the
+        /// dispatcher.
+        /// </summary>
+        void sampleStream_TweetReceived(object sender, TweetReceivedEventArgs e)
+        {
+            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
+           new Action(() =>
+           {
+               UpdateTweetsCollection(e.Tweet);
+           }));
+        }
+
+        private void UpdateTweetsCollection(ITweet pTweet)
+        {
+            txt_User.Text = "@" + pTweet.Creator.Name;
+            txt_TweetText.Text = pTweet.Text;
+            txt_TweetUser.Text = pTweet.CreatedAt.ToString();
+        }
+
+        /// <summary>
+        /// Lets the borderless window be dragged by its text.
+        /// </summary>
+        private void TextBlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            DragMove();
+        }
+
+    }
+}
