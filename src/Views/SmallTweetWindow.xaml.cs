@@ -94,7 +94,7 @@ namespace TweetBoard.Views
         /// <summary>
         /// Lets the borderless window be dragged by its text.
         /// </summary>
-        private void TextBlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        private void TextBlock_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             DragMove();
         }
