@@ -46,8 +46,9 @@ namespace TweetBoard.UserControls
                 _currentlyLoggedUser = twitterAuth.CurrentlyLoggedUser;
             }
 
-            // The title below dereferences the user, so closing the dialog without verifying
-            // leaves it null and fails here.
+            // Closing the dialog without verifying leaves the user null: stay signed out.
+            if (_currentlyLoggedUser == null)
+                return;
             var window = Window.GetWindow(this) as TweetBoard.Views.StartWindow;
             (window.linkgrp as FirstFloor.ModernUI.Presentation.Displayable).DisplayName = (_currentlyLoggedUser as IUser).Name + "'s TweetBoard";
 
@@ -59,6 +60,8 @@ namespace TweetBoard.UserControls
             // StartStream blocks, so the stream runs on a worker thread to keep the UI responsive.
             var bw = new System.ComponentModel.BackgroundWorker();
             bw.DoWork += new System.ComponentModel.DoWorkEventHandler(_bw_DoWork);
+            // A failed stream is rethrown on the UI thread, where the App shows it.
+            bw.RunWorkerCompleted += (s, args) => { if (args.Error != null) throw args.Error; };
             bw.RunWorkerAsync();
             
         }

@@ -21,21 +21,26 @@ namespace TweetBoard.Views
         }
 
         /// <summary>
-        /// Shows the newest home timeline post at once; an empty timeline makes the index fail
-        /// here.
+        /// Shows the newest home timeline post at once; an empty timeline leaves the texts empty
+        /// until the stream brings one.
         /// </summary>
         public SmallTweetWindow(ILoggedUser _currentlyLoggedUser)
         {
             InitializeComponent();
             this._currentlyLoggedUser = _currentlyLoggedUser;
             var _tweets = _currentlyLoggedUser.GetHomeTimeline(40).ToList();
-            txt_User.Text = "@" + _tweets[0].Creator.Name;
-            txt_TweetText.Text = _tweets[0].Text;
-            txt_TweetUser.Text = _tweets[0].CreatedAt.ToString();
+            if (_tweets.Count > 0)
+            {
+                txt_User.Text = "@" + _tweets[0].Creator.Name;
+                txt_TweetText.Text = _tweets[0].Text;
+                txt_TweetUser.Text = _tweets[0].CreatedAt.ToString();
+            }
             // Runs a separate user stream from the main control, so this window updates even while
             // the main window is hidden.
             var bw = new System.ComponentModel.BackgroundWorker();
             bw.DoWork += new System.ComponentModel.DoWorkEventHandler(_bw_DoWork);
+            // A failed stream is rethrown on the UI thread, where the App shows it.
+            bw.RunWorkerCompleted += (s, args) => { if (args.Error != null) throw args.Error; };
             bw.RunWorkerAsync();
             
         }
