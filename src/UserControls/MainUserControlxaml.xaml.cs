@@ -50,7 +50,7 @@ namespace TweetBoard.UserControls
             if (_currentlyLoggedUser == null)
                 return;
             var window = Window.GetWindow(this) as TweetBoard.Views.StartWindow;
-            (window.linkgrp as FirstFloor.ModernUI.Presentation.Displayable).DisplayName = (_currentlyLoggedUser as IUser).Name + "'s TweetBoard";
+            window.linkgrp.DisplayName = _currentlyLoggedUser.Name + "'s TweetBoard";
 
             btn_Login.Visibility = Visibility.Hidden;
             logo.Visibility = Visibility.Hidden;
