@@ -68,16 +68,16 @@ namespace TweetBoard.UserControls
 
         void _bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            var sampleStream = Stream.CreateUserStream();
-            sampleStream.TweetCreatedByFriend += sampleStream_TweetReceived;
-            sampleStream.StartStream();
+            var userStream = Stream.CreateUserStream();
+            userStream.TweetCreatedByFriend += userStream_TweetReceived;
+            userStream.StartStream();
         }
 
         /// <summary>
         /// Raised on the stream's thread; the collection is bound to the UI, so changes are
         /// marshalled to the dispatcher.
         /// </summary>
-        void sampleStream_TweetReceived(object sender, TweetReceivedEventArgs e)
+        void userStream_TweetReceived(object sender, TweetReceivedEventArgs e)
         {
            this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
 			new Action(() => {

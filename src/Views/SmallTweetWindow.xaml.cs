@@ -71,16 +71,16 @@ namespace TweetBoard.Views
 
         void _bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            var sampleStream = Stream.CreateUserStream();
-            sampleStream.TweetCreatedByFriend += sampleStream_TweetReceived;
-            sampleStream.StartStream();
+            var userStream = Stream.CreateUserStream();
+            userStream.TweetCreatedByFriend += userStream_TweetReceived;
+            userStream.StartStream();
         }
 
         /// <summary>
         /// The stream callback comes off the UI thread, so the text updates go through the
         /// dispatcher.
         /// </summary>
-        void sampleStream_TweetReceived(object sender, TweetReceivedEventArgs e)
+        void userStream_TweetReceived(object sender, TweetReceivedEventArgs e)
         {
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
            new Action(() =>
