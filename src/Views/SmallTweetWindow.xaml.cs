@@ -24,16 +24,16 @@ namespace TweetBoard.Views
         /// Shows the newest home timeline post at once; an empty timeline leaves the texts empty
         /// until the stream brings one.
         /// </summary>
-        public SmallTweetWindow(ILoggedUser _currentlyLoggedUser)
+        public SmallTweetWindow(ILoggedUser pCurrentlyLoggedUser)
         {
             InitializeComponent();
-            this._currentlyLoggedUser = _currentlyLoggedUser;
+            this._currentlyLoggedUser = pCurrentlyLoggedUser;
             var _tweets = _currentlyLoggedUser.GetHomeTimeline(40).ToList();
             if (_tweets.Count > 0)
             {
                 txt_User.Text = "@" + _tweets[0].Creator.Name;
                 txt_TweetText.Text = _tweets[0].Text;
-                txt_TweetUser.Text = _tweets[0].CreatedAt.ToString();
+                txt_TweetTime.Text = _tweets[0].CreatedAt.ToString();
             }
             // Runs a separate user stream from the main control, so this window updates even while
             // the main window is hidden.
@@ -85,15 +85,15 @@ namespace TweetBoard.Views
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background,
            new Action(() =>
            {
-               UpdateTweetsCollection(e.Tweet);
+               UpdateTweetTexts(e.Tweet);
            }));
         }
 
-        private void UpdateTweetsCollection(ITweet pTweet)
+        private void UpdateTweetTexts(ITweet pTweet)
         {
             txt_User.Text = "@" + pTweet.Creator.Name;
             txt_TweetText.Text = pTweet.Text;
-            txt_TweetUser.Text = pTweet.CreatedAt.ToString();
+            txt_TweetTime.Text = pTweet.CreatedAt.ToString();
         }
 
         /// <summary>
