@@ -46,8 +46,8 @@ namespace TweetBoard
         /// </summary>
         private void btn_Verify_Click(object sender, RoutedEventArgs e)
         {
-            var secondUserCredentialsFromVerifierCode = CredentialsCreator.GetCredentialsFromVerifierCode(txt_VerificationCode.Text, applicationCredentials);
-            TwitterCredentials.SetCredentials(secondUserCredentialsFromVerifierCode.AccessToken, secondUserCredentialsFromVerifierCode.AccessTokenSecret, secondUserCredentialsFromVerifierCode.ConsumerKey, secondUserCredentialsFromVerifierCode.ConsumerSecret);
+            var userCredentialsFromVerifierCode = CredentialsCreator.GetCredentialsFromVerifierCode(txt_VerificationCode.Text, applicationCredentials);
+            TwitterCredentials.SetCredentials(userCredentialsFromVerifierCode.AccessToken, userCredentialsFromVerifierCode.AccessTokenSecret, userCredentialsFromVerifierCode.ConsumerKey, userCredentialsFromVerifierCode.ConsumerSecret);
             CurrentlyLoggedUser = User.GetLoggedUser();
             this.Close();
         }
