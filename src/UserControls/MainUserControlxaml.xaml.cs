@@ -121,15 +121,15 @@ namespace TweetBoard.UserControls
         private string GetMinutesAgo(DateTime pCreatedAt)
         {
             string _minutesAgo = string.Empty;
-            var _timeDifferene = DateTime.Now.Subtract(pCreatedAt);
-            if (_timeDifferene.Days > 0)
-                _minutesAgo = _timeDifferene.Days + " Days Ago";
-            else if (_timeDifferene.Hours > 0)
-                _minutesAgo = _timeDifferene.Hours + " Hours Ago";
-            else if (_timeDifferene.Minutes > 0)
-                _minutesAgo = _timeDifferene.Minutes + " Minutes Ago";
-            else if (_timeDifferene.Seconds > 0)
-                _minutesAgo = _timeDifferene.Seconds + " Seconds Ago";
+            var _timeDifference = DateTime.Now.Subtract(pCreatedAt);
+            if (_timeDifference.Days > 0)
+                _minutesAgo = _timeDifference.Days + " Days Ago";
+            else if (_timeDifference.Hours > 0)
+                _minutesAgo = _timeDifference.Hours + " Hours Ago";
+            else if (_timeDifference.Minutes > 0)
+                _minutesAgo = _timeDifference.Minutes + " Minutes Ago";
+            else if (_timeDifference.Seconds > 0)
+                _minutesAgo = _timeDifference.Seconds + " Seconds Ago";
             else
                 _minutesAgo = "Now";
             return _minutesAgo;
